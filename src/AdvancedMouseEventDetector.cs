@@ -43,6 +43,7 @@ namespace ZenreDor
                     process.Kill();
                 }
                 catch {}
+                process.Dispose();
             }
         }
 

@@ -1,4 +1,4 @@
-/* Stand-in for Windows' user32.dll: a hookable mouse_event, no mouse. */
+/* Stand-in for Windows' user32.dll: a hookable mouse_event. */
 typedef void (*handler)(unsigned, unsigned, unsigned, unsigned, void *);
 static handler hook;
 static __thread int skip;
